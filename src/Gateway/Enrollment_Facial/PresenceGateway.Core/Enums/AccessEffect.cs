@@ -1,0 +1,2 @@
+namespace PresenceGateway.Core.Enums;
+public enum AccessEffect { Allow, Deny }

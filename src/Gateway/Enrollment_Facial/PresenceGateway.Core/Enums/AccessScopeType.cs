@@ -1,0 +1,2 @@
+namespace PresenceGateway.Core.Enums;
+public enum AccessScopeType { Site, Location, Zone, Door, Device }

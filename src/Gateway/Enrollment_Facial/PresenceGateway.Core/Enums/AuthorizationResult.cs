@@ -1,0 +1,2 @@
+namespace PresenceGateway.Core.Enums;
+public enum AuthorizationResult { NotEvaluated, Allowed, Denied }

@@ -1,0 +1,2 @@
+namespace PresenceGateway.Core.Enums;
+public enum BiometricModality { Fingerprint, Face }

@@ -1,0 +1,2 @@
+namespace PresenceGateway.Core.Enums;
+public enum DeviceOperatingMode { AttendanceOnly, AccessControl, AttendanceAndAccess, Enrollment }

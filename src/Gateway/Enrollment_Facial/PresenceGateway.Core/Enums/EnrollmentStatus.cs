@@ -1,0 +1,2 @@
+namespace PresenceGateway.Core.Enums;
+public enum EnrollmentStatus { Requested, InProgress, Enrolled, Failed, Cancelled }

@@ -1,0 +1,2 @@
+namespace PresenceGateway.Core.Enums;
+public enum IdentityResult { Identified, UnknownPerson, Rejected }

@@ -1,0 +1,2 @@
+namespace PresenceGateway.Core.Enums;
+public enum PersonType { Employee, Student }

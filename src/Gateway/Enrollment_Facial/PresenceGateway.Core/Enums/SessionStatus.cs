@@ -1,0 +1,2 @@
+namespace PresenceGateway.Core.Enums;
+public enum SessionStatus { Planned, Ongoing, Completed, Cancelled }

@@ -1,0 +1,2 @@
+namespace PresenceGateway.Core.Enums;
+public enum SyncStatus { Pending, InProgress, Succeeded, Failed, NotRequired }

@@ -1,0 +1,2 @@
+namespace PresenceGateway.Core.Enums;
+public enum VerificationMethod { Unknown, Fingerprint, Face, Card, Password }

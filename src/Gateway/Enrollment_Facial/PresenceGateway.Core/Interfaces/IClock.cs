@@ -1,0 +1,4 @@
+using System;
+
+namespace PresenceGateway.Core.Interfaces;
+public interface IClock { DateTimeOffset UtcNow { get; } }

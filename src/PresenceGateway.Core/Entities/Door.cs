@@ -1,0 +1,3 @@
+namespace PresenceGateway.Core.Entities;
+
+public sealed record Door(Guid Id, Guid ZoneId, string Name, Guid? RoomId, bool Active);

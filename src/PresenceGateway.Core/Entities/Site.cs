@@ -1,0 +1,3 @@
+namespace PresenceGateway.Core.Entities;
+
+public sealed record Site(Guid Id, string Name, string TimeZoneId, bool Active);

@@ -1,0 +1,3 @@
+namespace PresenceGateway.Core.Enums;
+
+public enum AccessDecisionReason { AllowedByTemporaryException, DeniedByTemporaryException, AllowedByTimetable, AllowedByAccessProfile, DeniedByAccessProfile, PersonInactive, DeviceDisabled, IdentityUnknown, NoAccessPermission, OutsideAllowedTime, UnauthorizedLocation }

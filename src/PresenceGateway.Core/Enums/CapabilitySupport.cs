@@ -1,0 +1,7 @@
+namespace PresenceGateway.Core.Enums;
+public enum CapabilitySupport
+{
+    Unknown,
+    Supported,
+    NotSupported
+}

@@ -1,0 +1,21 @@
+using PresenceGateway.Core.Enums;
+
+namespace PresenceGateway.Core.Entities;
+
+/// <summary>
+/// Exceção pontual — Deny barra acesso cedido por profile/regra ampla; Allow cede acesso de fora
+/// da janela normal (tabela 10). Qualquer evento resultante entra como segmento
+/// RestrictedExceptionGranted (tabela 9).
+/// </summary>
+public sealed record AccessException(
+    Guid Id,
+    Guid PersonId,
+    AccessScopeType ScopeType,
+    Guid ScopeId,
+    AccessEffect Effect,
+    DateTimeOffset StartsAt,
+    DateTimeOffset EndsAt,
+    string? Reason)
+{
+    public bool IsActiveAt(DateTimeOffset instant) => instant >= StartsAt && instant <= EndsAt;
+}
