@@ -15,7 +15,7 @@ public static class IpcMessageSerializer
         ArgumentException.ThrowIfNullOrWhiteSpace(json);
         var request = JsonSerializer.Deserialize<IpcRequest>(json, Options)
                       ?? throw new InvalidDataException("The IPC request is empty.");
-        if (request.Version != 1)
+        if (request.Version != IpcContract.CurrentVersion)
         {
             throw new InvalidDataException($"Unsupported IPC contract version {request.Version}.");
         }
