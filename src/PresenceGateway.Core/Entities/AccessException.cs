@@ -4,8 +4,8 @@ namespace PresenceGateway.Core.Entities;
 
 /// <summary>
 /// Exceção pontual — Deny barra acesso cedido por profile/regra ampla; Allow cede acesso de fora
-/// da janela normal (tabela 10). Qualquer evento resultante entra como segmento
-/// RestrictedExceptionGranted (tabela 9).
+/// da janela normal. Qualquer evento resultante entra como segmento
+/// RestrictedExceptionGranted.
 /// </summary>
 public sealed record AccessException(
     Guid Id,

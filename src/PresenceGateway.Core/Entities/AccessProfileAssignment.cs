@@ -3,7 +3,7 @@ using PresenceGateway.Core.ValueObjects;
 namespace PresenceGateway.Core.Entities;
 
 /// <summary>
-/// Vínculo profile -> pessoa. effect_conflict_rule referencia profile_id (tabela 8).
+/// Vínculo profile -> pessoa. effect_conflict_rule referencia profile_id.
 /// </summary>
 public sealed record AccessProfileAssignment(
     Guid Id,
